@@ -25,12 +25,10 @@ public class Bola : MonoBehaviour
     private void Update()
     {
         tiempo += Time.deltaTime;
-        // Remainder past one second is dropped, so the step lands slightly later than each full
-        // second of play.
         if (tiempo >= 1f)
         {
             velocity += 0.5f;
-            tiempo = 0f;
+            tiempo -= 1f;
         }
 
 

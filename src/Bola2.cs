@@ -23,12 +23,10 @@ public class Bola2 : MonoBehaviour
     private void Update()
     {
         tiempo += Time.deltaTime;
-        // Leftover time over one second is discarded, so with 0.4 s frames the step comes at 1.2
-        // s, not 1.0 s.
         if (tiempo >= 1f)
         {
             velocity += 0.5f;
-            tiempo = 0f;
+            tiempo -= 1f;
         }
 
 

@@ -24,12 +24,10 @@ public class Bola3 : MonoBehaviour
     private void Update()
     {
         tiempo += Time.deltaTime;
-        // Time beyond one second is dropped on reset, so increments drift later than whole
-        // seconds.
         if (tiempo >= 1f)
         {
             velocity += 0.5f;
-            tiempo = 0f;
+            tiempo -= 1f;
         }
 
 

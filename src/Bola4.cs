@@ -24,12 +24,10 @@ public class Bola4 : MonoBehaviour
     private void Update()
     {
         tiempo += Time.deltaTime;
-        // Fractions past one second are lost at each reset, so growth runs a little under 0.5 per
-        // second.
         if (tiempo >= 1f)
         {
             velocity += 0.5f;
-            tiempo = 0f;
+            tiempo -= 1f;
         }
 
 

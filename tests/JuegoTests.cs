@@ -113,6 +113,16 @@ public class JuegoTests
         Assert.Equal(velocidadTrasGol, ((dynamic)bola).velocity);
     }
 
+    [Fact]
+    public void LaVelocidadGuardaElTiempoPasadoDeCadaSegundo()
+    {
+        // Bola4 keeps its speed across goals: six steps of 0.5 in 6 s of 0.75 s frames.
+        Motor motor = Abrir(7);
+        motor.duracion = 0.75f;
+        Correr(motor, 8);
+        Assert.Equal(8f, ((dynamic)Bola(motor)).velocity);
+    }
+
     private static Motor Abrir(int escena)
     {
         Motor motor = new Motor(TextWriter.Null);
