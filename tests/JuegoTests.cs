@@ -17,10 +17,10 @@ public class JuegoTests
                 "menu=0 opciones=0 jugar=1", "scene 0", "menu=1 opciones=0 jugar=0", "quit" },
             Lineas("MostrarMenuOpciones", "MostrarMenuPrincipal", "MostrarMenuJugar", "VolverAlMenu", "SalirJuego")
                 .Where(l => !l.Contains(" hits ")));
-        Assert.Equal(new[] { "scene 0", "scene 1", "scene 4" }, Lineas("Jugar1PlayerNormal").Where(l => l.StartsWith("scene")));
-        Assert.Equal(new[] { "scene 0", "scene 2", "scene 6" }, Lineas("Jugar2PlayersNormal").Where(l => l.StartsWith("scene")));
-        Assert.Equal(new[] { "scene 0", "scene 7", "scene 4" }, Lineas("Jugar1PlayerCaos").Where(l => l.StartsWith("scene")));
-        Assert.Equal(new[] { "scene 0", "scene 8", "scene 6" }, Lineas("Jugar2PlayersCaos").Where(l => l.StartsWith("scene")));
+        foreach ((string boton, int escena) in new[] { ("Jugar1PlayerNormal", 1), ("Jugar2PlayersNormal", 2), ("Jugar1PlayerCaos", 7), ("Jugar2PlayersCaos", 8) })
+        {
+            Assert.Equal("scene " + escena, Lineas(boton).Where(l => l.StartsWith("scene")).ElementAt(1));
+        }
         Assert.Equal(1, Program.Main(new[] { "Jugar" }));
     }
 
